@@ -21,9 +21,17 @@ namespace Griglia.Tests
                 .Invoke(casella, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
-        static bool Disegnato(Bitmap bitmap, Int32 x, Int32 y)
+        static Point[] PixelDisegnati(Bitmap bitmap)
         {
-            return bitmap.GetPixel(x, y).A != 0;
+            return Enumerable.Range(0, bitmap.Width)
+                .SelectMany(x => Enumerable.Range(0, bitmap.Height).Select(y => new Point(x, y)))
+                .Where(p => bitmap.GetPixel(p.X, p.Y).A != 0)
+                .ToArray();
+        }
+
+        static bool VicinoAlPrimoClick(Point p)
+        {
+            return Math.Abs(p.X - 30) <= 25 && Math.Abs(p.Y - 40) <= 25;
         }
 
         [Fact]
@@ -58,30 +66,13 @@ namespace Griglia.Tests
                 Assert.Equal("Click su PictureBox N.14,  in posizione Top/Left = 90/90,  dimensione Width/Height = 80/80", etichette[0].Text);
                 Assert.Equal("Coordinate mouse X/Y = 30/40  nella PictureBox in Riga 2 Colonna 2,  BottoneMouse = Left", etichette[1].Text);
 
-                Bitmap primo = (Bitmap)casella.Image;
-                Int32 disegnati = 0;
-                for (Int32 x = 0; x < primo.Width; x++)
-                {
-                    for (Int32 y = 0; y < primo.Height; y++)
-                    {
-                        if (Disegnato(primo, x, y))
-                        {
-                            disegnati++;
-                            Assert.True(Math.Abs(x - 30) <= 25 && Math.Abs(y - 40) <= 25, "pixel lontano dal click: " + x + "," + y);
-                        }
-                    }
-                }
-                Assert.True(disegnati > 0);
+                Point[] primo = PixelDisegnati((Bitmap)casella.Image);
+                Assert.NotEmpty(primo);
+                Assert.All(primo, p => Assert.True(VicinoAlPrimoClick(p), "pixel lontano dal click: " + p));
 
                 Clicca(casella, 70, 70);
-                Bitmap secondo = (Bitmap)casella.Image;
-                for (Int32 x = 5; x <= 55; x++)
-                {
-                    for (Int32 y = 15; y <= 65; y++)
-                    {
-                        Assert.False(Disegnato(secondo, x, y), "numero rimasto al primo click: " + x + "," + y);
-                    }
-                }
+                Point[] secondo = PixelDisegnati((Bitmap)casella.Image);
+                Assert.DoesNotContain(secondo, VicinoAlPrimoClick);
             }
         }
     }
