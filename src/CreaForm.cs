@@ -91,7 +91,13 @@ namespace Griglia
 
 
             // A fresh bitmap on every click replaces the earlier number instead of adding to it.
+            // The earlier bitmap is disposed once replaced, so repeated clicks don't pile up images.
+            Image ImmaginePrecedente = pictureBox1.Image;
             pictureBox1.Image = new Bitmap(pictureBox1.Width, pictureBox1.Height);
+            if (ImmaginePrecedente != null)
+            {
+                ImmaginePrecedente.Dispose();
+            }
             using (Graphics g = Graphics.FromImage(pictureBox1.Image))
             {
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
