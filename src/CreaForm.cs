@@ -20,18 +20,18 @@ namespace Griglia
         {
             // Width and height are the tile size times the count plus one border, so the panel
             // matches what Caselle divides it by: 80 * 12 + 20 = 980.
-            Int32 _CreaFormWidth = DimensioneTessera * Colonne + SpessoreBordo;
-            Int32 _CreaFormHeigth = DimensioneTessera * Righe + SpessoreBordo;
+            Int32 LarghezzaPannello = DimensioneTessera * Colonne + SpessoreBordo;
+            Int32 AltezzaPannello = DimensioneTessera * Righe + SpessoreBordo;
 
             Text = "Griglia";
-            Width = _CreaFormWidth + LocationX * 2;
-            Height = _CreaFormHeigth + LocationY * 3;
+            Width = LarghezzaPannello + LocationX * 2;
+            Height = AltezzaPannello + LocationY * 3;
             this.StartPosition = FormStartPosition.CenterScreen;
 
             Panel PnaTabella = new Panel()
             {
                 Location = new Point(LocationX, LocationY),
-                Size = new Size(_CreaFormWidth, _CreaFormHeigth),
+                Size = new Size(LarghezzaPannello, AltezzaPannello),
                 BackColor = ColorePa
             };
             Controls.Add(PnaTabella);
