@@ -13,8 +13,8 @@ namespace Griglia
         private Int32 DimensioneTessera = 80;
 
         private Int32 SpessoreBordo = 20;
-        private Color ColorePa = Color.Red;
-        private Color ColoreTe = Color.Blue;
+        private Color ColorePannello = Color.Red;
+        private Color ColoreTessera = Color.Blue;
 
         public CreaForm() 
         {
@@ -32,7 +32,7 @@ namespace Griglia
             {
                 Location = new Point(LocationX, LocationY),
                 Size = new Size(LarghezzaPannello, AltezzaPannello),
-                BackColor = ColorePa
+                BackColor = ColorePannello
             };
             Controls.Add(PnaTabella);
 
@@ -60,7 +60,7 @@ namespace Griglia
 
 
 
-            new Caselle(this,PnaTabella, Righe, Colonne, ColoreTe, SpessoreBordo);
+            new Caselle(this,PnaTabella, Righe, Colonne, ColoreTessera, SpessoreBordo);
         }
 
         private static Label _lblInfo1;
