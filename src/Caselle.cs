@@ -22,12 +22,12 @@ namespace Griglia
                 PicBox[i] = new PictureBox()
                 {
                     Size = new Size(LatoPictureBox, LatoPictureBox),
-                    Name = "Riga " + (Convert.ToInt32(i / _colonne) + 1) + " Colonna " + ((i % _colonne) + 1),
+                    Name = "Riga " + (i / _colonne + 1) + " Colonna " + ((i % _colonne) + 1),
                     BackColor = _colorete,
                     BackgroundImageLayout = ImageLayout.Zoom,
                     BorderStyle = BorderStyle.Fixed3D,
                     Left = LatoPictureBox * (i % _colonne) + _spessorebordo / 2,
-                    Top = LatoPictureBox * (Convert.ToInt32(i / _colonne)) + _spessorebordo / 2,
+                    Top = LatoPictureBox * (i / _colonne) + _spessorebordo / 2,
                     Tag = (i + 1)
                 };
                 Pan.Controls.Add(PicBox[i]);
