@@ -6,7 +6,7 @@ namespace Griglia
 {
     public class Caselle
     {
-        public Caselle(CreaForm FormCreato,Panel Pan, int _righe, int _colonne, Color _colorete, int _spessorebordo /* fine parametri */) 
+        public Caselle(CreaForm FormCreato,Panel Pan, int _righe, int _colonne, Color _colorete, int _spessorebordo) 
         {
             // Integer division drops any remainder, so with a 980-wide panel, a border of 20 and
             // 12 columns each tile is 80 pixels; zero columns throws.
